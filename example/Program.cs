@@ -59,7 +59,7 @@ while ((line = Console.ReadLine()) != null)
 		cube.SendMessage("OnMouseDown");
 		cube.SendMessage("OnMouseUp");
 	}
-	else if (line.StartsWith("touch") && n.Length > 0 && n.Length % 2 == 0 && !n.Any(float.IsNaN))
+	else if (n.Length > 0 && words[0] == "touch" && n.Length % 2 == 0 && !n.Any(float.IsNaN))
 	{
 		position = new Vector2(n[0], n[1]);
 		Frame(TouchPhase.Began, Vector2.zero);
