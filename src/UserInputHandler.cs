@@ -52,8 +52,8 @@ public class UserInputHandler : MonoBehaviour
 			// Finger lifted - send OnTap if the gesture was not ruined
 			else
 			{
-				// Lift and cancel phases both land here, so a cancelled touch can fire OnTap.
-				if (!tapGestureFailed && OnTap != null) OnTap(touch);
+				// Lift and cancel phases both land here; only a lift fires OnTap.
+				if (touch.phase == TouchPhase.Ended && !tapGestureFailed && OnTap != null) OnTap(touch);
 
 				// Reset on every lift, so one failed swipe never blocks later taps.
 				tapGestureFailed = false;

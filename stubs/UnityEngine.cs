@@ -77,7 +77,7 @@ namespace UnityEngine
 
 	public struct Touch { public TouchPhase phase; public Vector2 position, deltaPosition; }
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended }
+	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
 	public struct Vector2
 	{

@@ -97,8 +97,8 @@ public class ScriptTests
 		var input = new GameObject("Input");
 		input.AddComponent<UserInputHandler>();
 		UserInputHandler.OnTap += touch => Console.Write(touch.position.x + " ");
-		foreach (var (x, y) in new[] { (30, 40), (40, 40), (0, 0) })
-			foreach (var phase in new[] { TouchPhase.Began, TouchPhase.Moved, TouchPhase.Ended })
+		foreach (var (x, y) in new[] { (30, 40), (40, 40), (0, 0), (0, 1) })
+			foreach (var phase in new[] { TouchPhase.Began, TouchPhase.Moved, y > 0 ? TouchPhase.Ended : TouchPhase.Canceled })
 			{
 				Input.touches = new[] { new Touch { phase = phase, position = new Vector2(x + 1, 0), deltaPosition = new Vector2(x, y) } };
 				input.SendMessage("Update");
