@@ -5,7 +5,7 @@ using UnityEngine.UI;
 
 public class ChangeAudioClip : MonoBehaviour 
 {
-	private string audioclip;
+	private string oldClipName;
 
 	private void onLoad()
 	{
@@ -41,7 +41,7 @@ public class ChangeAudioClip : MonoBehaviour
 
 		AudioClip clip = audiosource.clip;
 		Debug.Log (clip.name);
-		this.audioclip = clip.name;
+		this.oldClipName = clip.name;
 		// Changing clip does not start playback by itself.
 		audiosource.clip = audioclipChange;
 	}
@@ -55,7 +55,7 @@ public class ChangeAudioClip : MonoBehaviour
 	{
 
 		string default_text = gameobject.GetComponent<Text>().text;
-		gameobject.GetComponent<Text> ().text = audioclip;
+		gameobject.GetComponent<Text> ().text = oldClipName;
 		Debug.Log (default_text);
 
 
